@@ -57,7 +57,6 @@ namespace EPiServer.Web.Routing
 {
     public static class RoutingExtensions
     {
-        // The content that the request was routed to: the "content" route value, empty when there is none.
         public static ContentReference GetContentLink(this HttpContext context) =>
             int.TryParse(context.GetRouteValue("content")?.ToString(), out var id)
                 ? new ContentReference(id)

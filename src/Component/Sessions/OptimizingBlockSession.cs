@@ -6,18 +6,13 @@ using Microsoft.AspNetCore.Http;
 namespace EPiServer.Cms.AddOns.Blocks.Component.Sessions
 {
     /// <summary>
-    /// A visitor's goals, kept in a cookie as the JSON of DataBag: goal page id to whether it is reached.
+    /// Kept in a cookie as the JSON of DataBag: each goal page's id to whether it is reached.
     /// </summary>
-    public class OptimizingBlockSession
+    public class OptimizingBlockSession(Dictionary<int, bool> dataBag)
     {
         public const string SessionName = "OptimizingBlockSession";
 
-        public Dictionary<int, bool> DataBag { get; }
-
-        private OptimizingBlockSession(Dictionary<int, bool> dataBag)
-        {
-            DataBag = dataBag;
-        }
+        public Dictionary<int, bool> DataBag { get; } = dataBag;
 
         public static OptimizingBlockSession GetSession(string name, HttpContext context)
         {
