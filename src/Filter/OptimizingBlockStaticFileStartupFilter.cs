@@ -1,4 +1,3 @@
-using EPiServer.Cms.AddOns.Blocks.Filter;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.FileProviders;
