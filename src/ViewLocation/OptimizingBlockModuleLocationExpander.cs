@@ -10,13 +10,13 @@ namespace EPiServer.Cms.AddOns.Blocks.ViewLocation
         public IEnumerable<string> ExpandViewLocations(ViewLocationExpanderContext context,
             IEnumerable<string> viewLocations)
         {
-            var locationSearchCustomPaths =
+            var customViewLocations =
                 context.ActionContext.HttpContext.RequestServices.GetAllInstances<ICustomViewLocation>();
             var locationSearchCustomViewPaths = new List<string>();
 
             // Lower Order first, so "/BlockView" from FormsViewLocation (1000) comes after any
             // location with a smaller Order.
-            foreach (var location in locationSearchCustomPaths.OrderBy(cvl => cvl.Order))
+            foreach (var location in customViewLocations.OrderBy(cvl => cvl.Order))
             {
                 locationSearchCustomViewPaths.AddRange(
                     location.Paths.Select(p => p + "/{0}.cshtml"));
